@@ -20,14 +20,15 @@ public class Game
 
     public string Scene => Scenes.Names[Host.loadedLevel];
 
+    // Loaded at the end of the frame, as Application.LoadLevel does.
     public void Load(string scene)
     {
-        int index = Array.IndexOf(Scenes.Names, scene);
-        if (index < 0)
+        if (Array.IndexOf(Scenes.Names, scene) < 0)
         {
             throw new ArgumentException("there is no scene " + scene + "; the scenes are " + string.Join(", ", Scenes.Names));
         }
-        Host.Load(index);
+        Application.LoadLevel(scene);
+        Host.Step();
     }
 
     // A UI button: a public method of a component of the scene, called in the frame of the tap.

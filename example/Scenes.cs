@@ -201,6 +201,8 @@ public static class Scenes
         Box(street, new Vector3(-50000, 0, 0), new Vector3(100100, 1, 40));
         var streetMaterial = new Material { name = "Street" };
 
+        // The project's layer matrix: the runner (8) passes through obstacles on layer 9 while invincible.
+        Physics.IgnoreLayerCollision(8, 9);
         GameObject runnerGo = Make("Runner", null, new Vector3(-5, 0, 0));
         runnerGo.tag = "Player";
         runnerGo.layer = 8;
@@ -312,9 +314,9 @@ public static class Scenes
         gc.genObstParts.Add(Car("Bus2", false, 0.3f));
         gc.objCounter = gc.genObstParts.Count;
         // The tutorial's obstacles, where the scene holds them along the first pieces of a stage.
-        gc.ObsOfTut = new[] { At(JumpBlock("TutJumpBlock", false), -30, 0), At(SlideBar("TutSlideBar", false), -60, 0),
-            At(Car("TutCar1", true, 0.2f), -90, 0), At(Car("TutCar2", true, 0.2f), -130, Lane), At(Car("TutCar3", true, 0.2f), -160, -Lane),
-            At(Bin("TutBin"), -200, 0) };
+        gc.ObsOfTut = new[] { At(JumpBlock("TutJumpBlock", false), -100, 0), At(SlideBar("TutSlideBar", false), -140, 0),
+            At(Car("TutCar1", true, 0.2f), -180, 0), At(Car("TutCar2", true, 0.2f), -215, Lane), At(Car("TutCar3", true, 0.2f), -215, -Lane),
+            At(Bin("TutBin"), -235, 0) };
 
         var bronze = new Material { name = "Bronze" };
         var silver = new Material { name = "Silver" };

@@ -3,6 +3,7 @@
 // input, and lists the scene's objects and the saved game.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.SceneManagement
 {
@@ -100,7 +101,8 @@ namespace UnityEngine.SceneManagement
             return go;
         }
 
-        public static IReadOnlyList<GameObject> Objects => GameObject.all;
+        // The objects of the loaded scenes, prefabs left out.
+        public static IEnumerable<GameObject> Objects => GameObject.all.Where(go => !go.Root().asset);
 
         public static IEnumerable<KeyValuePair<string, object>> SavedGame => PlayerPrefs.All;
 
