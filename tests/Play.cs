@@ -37,10 +37,12 @@ public abstract class Play : IDisposable
 
     protected static GameObject Pool(string name) => Host.Objects.First(go => go.name == name);
 
-    // Lays one of the scene's objects in the runner's lane, ahead of it, as the GameController lays them.
+    // Lays one of the scene's objects in the runner's lane, ahead of it, as the GameController lays
+    // them: taken from its pool (where the track may be using it) and set out afresh.
     protected void Ahead(GameObject go, float distance, float height = 0)
     {
         Vector3 p = Runner.transform.position;
+        go.SetActive(false);
         go.SetActive(true);
         go.transform.position = new Vector3(p.x - distance, height, Runner.OldGoto);
     }
