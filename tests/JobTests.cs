@@ -263,8 +263,13 @@ public class JobTests : Play
         Set("HeadStart", 1);
         StartRun();
         Ahead(Pool("Magnet"), 8, 1);
-        game.Wait(0.5f);
+        Ahead(Pool("Multiplier"), 12, 1);
+        Ahead(Pool("Sneakers"), 16, 1);
+        game.Wait(0.6f);
         Assert.True(Runner.magnetPowerUp);
+        Assert.InRange(Runner.timemg, 9, 10);
+        Assert.Contains("MultiplierTimer", game.Show());
+        Assert.Equal(1600, Runner.jumpSpeed);
         Ahead(Pool("SlideCoins1"), 25);
         Pool("SlideCoins1").transform.position += Vector3.forward * Scenes.Lane;
         game.Click("CanvasButtons.DoubleCoins");
@@ -275,6 +280,7 @@ public class JobTests : Play
 
         game.Click("CanvasButtons.HighJump");
         Assert.Equal(1600, Runner.jumpSpeed);
+        Assert.Equal(0, Pref("Sneakers"));
         float score = Runner.Score;
         game.Click("CanvasButtons.HeadStart");
         Assert.Equal(4, Time.timeScale);

@@ -48,13 +48,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => Set(key, value);
         public static void SetString(string key, string value) => Set(key, value);
 
-        public static void DeleteAll()
-        {
-            values.Clear();
-            Save();
-        }
-
-        public static void Save()
+        static void Save()
         {
             if (file != null)
             {
