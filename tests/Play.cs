@@ -22,6 +22,12 @@ public abstract class Play : IDisposable
     protected void StartRun(string mode = "EndlessMode")
     {
         game.Click("MainMenuScript." + mode);
+        Begin();
+    }
+
+    // From the game scene's start panel into a run, past its intro.
+    protected void Begin()
+    {
         game.Click("LevelUpAndPauseCanvas.StartGame");
         WaitUntil(() => !Runner.gameOver, 10);
     }

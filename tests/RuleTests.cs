@@ -136,27 +136,23 @@ public class RuleTests : Play
     public void Coin_values_follow_the_CoinValue_level_and_the_score()
     {
         Set("Shield", 3);
-        Set("CoinValue", 2);
-        StartRun();
-        game.Click("CanvasButtons.Shield");
-        Assert.Equal(10, LineValue("SlideCoins1", 2500));
-
-        Set("CoinValue", 4);
-        game.Load("GamePlay");
-        game.Click("LevelUpAndPauseCanvas.StartGame");
-        WaitUntil(() => !Runner.gameOver, 10);
-        game.Click("CanvasButtons.Shield");
-        Assert.Equal(15, LineValue("SlideCoins1", 500));
-        Assert.Equal(3 + 4 + 3 + 4 + 3, LineValue("SlideCoins2", 2500));
-
-        Set("CoinValue", 7);
-        game.Load("GamePlay");
-        game.Click("LevelUpAndPauseCanvas.StartGame");
-        WaitUntil(() => !Runner.gameOver, 10);
-        game.Click("CanvasButtons.Shield");
-        Assert.Equal(15, LineValue("SlideCoins1", 500));
-        Assert.Equal(3 + 6 + 3 + 6 + 3, LineValue("SlideCoins2", 1500));
-        Assert.Equal(3 + 6 + 10 + 3 + 6, LineValue("SlideCoins3", 2500));
+        var levels = new (int level, (float score, int value)[] lines)[]
+        {
+            (2, new[] { (2500f, 10) }),
+            (4, new[] { (500f, 15), (2500f, 3 + 4 + 3 + 4 + 3) }),
+            (7, new[] { (500f, 15), (1500f, 3 + 6 + 3 + 6 + 3), (2500f, 3 + 6 + 10 + 3 + 6) }),
+        };
+        foreach (var (level, lines) in levels)
+        {
+            Set("CoinValue", level);
+            game.Load("GamePlay");
+            Begin();
+            game.Click("CanvasButtons.Shield");
+            for (int i = 0; i < lines.Length; i++)
+            {
+                Assert.Equal(lines[i].value, LineValue("SlideCoins" + (i + 1), lines[i].score));
+            }
+        }
     }
 
     [Fact]
@@ -213,8 +209,7 @@ public class RuleTests : Play
             Set("Magnet", level);
             Set("Multiplier", level);
             game.Load("GamePlay");
-            game.Click("LevelUpAndPauseCanvas.StartGame");
-            WaitUntil(() => !Runner.gameOver, 10);
+            Begin();
             Ahead(Pool("Magnet"), 8, 1);
             WaitUntil(() => Runner.magnetPowerUp, 1);
             Assert.Equal(magnet, Runner.timemg, 1);
