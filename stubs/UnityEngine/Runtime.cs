@@ -89,10 +89,12 @@ namespace UnityEngine
 
     public static class Debug
     {
-        internal static TextWriter log = TextWriter.Null;
         internal static readonly List<string> errors = new List<string>();
 
-        public static void Log(object message) => log.WriteLine(message);
+        // The player's log, which a phone does not show: ParticleFollow prints to it every step.
+        public static void Log(object message)
+        {
+        }
 
         public static void LogError(object message)
         {
