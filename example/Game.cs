@@ -139,8 +139,9 @@ public class Game
             {
                 continue;
             }
-            string text = go.GetComponent<Text>() is Text t && t.enabled ? t.text : go.GetComponent<InputField>()?.text ?? "";
-            if (go.GetComponent<Text>() is Text hidden && (!hidden.enabled || text == "") && go.transform.childCount == 0)
+            Text label = go.GetComponent<Text>();
+            string text = label != null ? (label.enabled ? label.text : "") : go.GetComponent<InputField>()?.text ?? "";
+            if (label != null && text == "" && go.transform.childCount == 0)
             {
                 continue;
             }
