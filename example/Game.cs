@@ -31,7 +31,7 @@ public class Game
         Host.Step();
     }
 
-    // A UI button: a public method of a component of the scene, called in the frame of the tap.
+    // A UI button: a public method of a component of the scene, called in the Update phase of the frame of the tap.
     public void Click(string target, string arg = null)
     {
         string[] parts = target.Split('.');
@@ -42,14 +42,17 @@ public class Game
             throw new ArgumentException("no button " + target + " in " + Scene);
         }
         object[] args = m.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
-        try
+        Host.Tap(() =>
         {
-            m.Invoke(c, args);
-        }
-        catch (TargetInvocationException e)
-        {
-            Debug.LogException(e.InnerException);
-        }
+            try
+            {
+                m.Invoke(c, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException);
+            }
+        });
         Host.Step();
     }
 

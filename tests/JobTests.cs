@@ -218,15 +218,17 @@ public class JobTests : Play
         Set("Gems", 1);
         Set("ExtraLife", 1);
         StartRun();
-        Ahead(Pool("JumpBlock1"), 10);
+        // The run ends with the runner stepped back clear of the sign, which the save must clear first.
+        Ahead(Pool("Sign1"), 10.3f);
         WaitUntil(() => Runner.gameOver, 1);
         game.Wait(3.1f);
         float x = Runner.transform.position.x;
         game.Click("CanvasButtons.SaveMe");
         Assert.Equal(0, Pref("Gems"));
-        Assert.False(Runner.gameOver);
         game.Wait(0.5f);
+        Assert.False(Runner.gameOver);
         Assert.True(Runner.transform.position.x < x - 10);
+        Assert.DoesNotContain("SaveMePanel", game.Show());
 
         Ahead(Pool("JumpBlock2"), 10);
         WaitUntil(() => Runner.gameOver, 1);

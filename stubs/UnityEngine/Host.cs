@@ -15,6 +15,7 @@ namespace UnityEngine.SceneManagement
         static int pending = -1;
         static readonly HashSet<string> pressed = new HashSet<string>();
         static Touch[] touch = new Touch[0];
+        static Action tap;
 
         public static int loadedLevel { get; private set; }
 
@@ -80,6 +81,10 @@ namespace UnityEngine.SceneManagement
         // One finger on the screen for the next frame.
         public static void Touch(Vector2 position) => touch = new[] { new Touch { position = position } };
 
+        // A tap on a button, delivered in the next frame's Update phase as the EventSystem does:
+        // after that frame's physics, ahead of the behaviours' Update.
+        public static void Tap(Action button) => tap = button;
+
         public static void Step(float seconds = 1f / 60)
         {
             Input.wasHeld = Input.held;
@@ -87,7 +92,9 @@ namespace UnityEngine.SceneManagement
             pressed.Clear();
             Input.touches = touch;
             touch = new Touch[0];
-            Engine.Frame(seconds);
+            Action button = tap;
+            tap = null;
+            Engine.Frame(seconds, button);
             if (pending >= 0)
             {
                 Load(pending);
