@@ -35,24 +35,14 @@ public class Game
     public void Click(string target, string arg = null)
     {
         string[] parts = target.Split('.');
-        Component c = parts.Length == 2 ? Find(parts[0]) : null;
+        MonoBehaviour c = parts.Length == 2 ? Find(parts[0]) as MonoBehaviour : null;
         MethodInfo m = c?.GetType().GetMethod(parts[1], BindingFlags.Public | BindingFlags.Instance);
         if (m == null)
         {
             throw new ArgumentException("no button " + target + " in " + Scene);
         }
-        object[] args = m.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
-        Host.Tap(() =>
-        {
-            try
-            {
-                m.Invoke(c, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                Debug.LogException(e.InnerException);
-            }
-        });
+        object value = m.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).FirstOrDefault();
+        Host.Tap(() => Engine.Send(c, m.Name, value));
         Host.Step();
     }
 

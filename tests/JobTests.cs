@@ -225,6 +225,7 @@ public class JobTests : Play
         float x = Runner.transform.position.x;
         game.Click("CanvasButtons.SaveMe");
         Assert.Equal(0, Pref("Gems"));
+        Assert.False(Runner.gameOver);
         game.Wait(0.5f);
         Assert.False(Runner.gameOver);
         Assert.True(Runner.transform.position.x < x - 10);
