@@ -1,4 +1,5 @@
 // One short test for each job of the game (shared/jobs.md), played through the scenes as the example builds them.
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -86,6 +87,17 @@ public class JobTests : Play
         {
             Assert.Equal(6, Pref("Gems"));
         }
+
+        // A gold box's coins run from 20000 to 50000, as its contents list says.
+        Set("Gems", 400);
+        var coins = new List<int>();
+        for (int i = 0; i < 10; i++)
+        {
+            game.Click("Store.Buy");
+            coins.AddRange(game.Find<Store>().MysteryBoxItemsWonText.text.Split('\n').Where(l => l.Split(' ').Length == 2 && l.EndsWith(" Coins")).Select(l => int.Parse(l.Split(' ')[0])));
+        }
+        Assert.All(coins, c => Assert.InRange(c, 20000, 50000));
+        Assert.Contains(coins, c => c > 30000);
 
         Set("Gems", 4);
         game.Click("Store.Right");

@@ -58,7 +58,30 @@ public class RuleTests : Play
             Host.Step();
         }
         game.Wait(0.5f);
-        Assert.InRange(Time.timeScale, 1.01f, 1.05f);
+        // One step of 0.02: a single Dist counts the run, though the start panel's Start goes through Restart.
+        Assert.InRange(Time.timeScale, 1.01f, 1.03f);
+    }
+
+    [Fact]
+    public void The_track_is_laid_with_what_is_left_of_the_pools()
+    {
+        // A single car, then two buses and no sliding coin line: the rest are out on the road.
+        Set("Shield", 1);
+        StartRun();
+        game.Click("CanvasButtons.Shield");
+        GameController gc = game.Find<GameController>();
+        float Laid() => gc.genStagesParts.Where(p => p.activeSelf).Min(p => p.transform.position.x);
+        foreach (string[] free in new[] { new[] { "Car1" }, new[] { "Bus1", "Bus2" } })
+        {
+            foreach (GameObject o in gc.genObstParts.Where(o => !free.Contains(o.name)).Concat(gc.SCoins))
+            {
+                Ahead(o, 300);
+                o.transform.position += Vector3.forward * 30;
+            }
+            System.Array.ForEach(free, name => Pool(name).SetActive(false));
+            float laid = Laid();
+            WaitUntil(() => Laid() < laid, 5);
+        }
     }
 
     [Fact]

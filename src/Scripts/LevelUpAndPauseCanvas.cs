@@ -213,7 +213,7 @@ public class LevelUpAndPauseCanvas : MonoBehaviour {
 			totalScoreIsLang = "Kabuuang Score ay: ";
 		}
 		else if(PlayerPrefs.GetString ("Language") == "SP"){collectText = "Recoger";GetATotal = "Obtener una puntuación total de";coins = "Monedas";star = "estrella";stars = "estrellas";Diamond = "Diamante";
-			Diamonds = "Diamantes";Ring = "anillo"; Rings = "Anillos";BronzeCrowns = "Bronce Corona";BronzeCrown = "Las coronas de bronce";
+			Diamonds = "Diamantes";Ring = "anillo"; Rings = "Anillos";BronzeCrowns = "Las coronas de bronce";BronzeCrown = "Bronce Corona";
 			Necklaces = "neclaces";Necklace = "Neclace";CashSack = "Efectivo Saco";CashSacks = "Efectivo Sacos";SilverCrown = "Corona de Plata";
 			SilverCrowns = "coronas de plata";GoldCrown = "Corona dorada";GoldCrowns = "Gold Korona";Watch = "Mirar";Watches = "Relojes";
 			totalScoreIsLang = "Puntuación total es: ";

@@ -994,7 +994,7 @@ public class Store : MonoBehaviour {
 		}
 		else if(Btype == 3)
 		{
-			iGived = 500 * Random.Range(40,61);
+			iGived = 500 * Random.Range(40,101);
 			PlayerPrefs.SetInt("Coins",PlayerPrefs.GetInt("Coins")+iGived);
 		}
 		coinText.text = ""+ PlayerPrefs.GetInt("Coins");

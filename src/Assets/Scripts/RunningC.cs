@@ -259,6 +259,7 @@ public class RunningC : MonoBehaviour {
 		speed=orignalSpeed;
 
 		gameOver=false;
+		StopCoroutine("Dist");
 		StartCoroutine("Dist");
 		StartCoroutine("MoveLR");
 		if(PlayerPrefs.GetInt("HeadStart")>0)
@@ -576,7 +577,7 @@ public class RunningC : MonoBehaviour {
 					break;
 				}
 			}
-			Physics.gravity=new Vector3(0,-grav*2,0);
+			Physics.gravity=new Vector3(0,-grav,0);
 			
 		}
 		else
@@ -702,7 +703,7 @@ public class RunningC : MonoBehaviour {
 						
 						if(playAudio)
 						{
-							audioC.clip =jumpUpSound;
+							audioC.clip =jumpDownSound;
 							audioC.loop=false;
 							audioC.Play();
 						}
@@ -785,7 +786,7 @@ public class RunningC : MonoBehaviour {
 				jumpstat=0;
 				if(playAudio)
 				{
-					audioC.clip =jumpUpSound;
+					audioC.clip =jumpDownSound;
 					audioC.loop=false;
 					audioC.Play();
 				}
@@ -907,7 +908,7 @@ public class RunningC : MonoBehaviour {
 					
 					if(playAudio)
 					{
-						audioC.clip =jumpUpSound;
+						audioC.clip =jumpDownSound;
 						audioC.loop=false;
 						audioC.Play();
 					}

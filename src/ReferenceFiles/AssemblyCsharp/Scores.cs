@@ -64,6 +64,7 @@ public class Scores : CollectablesNames {
 		nameOfCollec = name;
 		missed = 0;
 		totalItems = 0;
+		StopCoroutine("CheckForScore");
 		for (int i=0;i<name.Length;i++)
 		{
 			if(name[i].Equals("HighScore"))
@@ -226,7 +227,7 @@ public class Scores : CollectablesNames {
 		if (comp)
 						if (!player.gameOver) {
 								player.gameOver = true;
-								StopCoroutine ("CheckProgress");
+								StopCoroutine ("CheckForScore");
 								player.StartCoroutine ("GameComplete", CalcStars ());
 								levUp.LevelUp ();
 						}

@@ -504,11 +504,11 @@ public class GameController : CollectablesNames
                     for (int j = 0; j < 8; j++)
                     {
                         o1 = GiveAnObs();
-                        if (laneBooking == 1)
+                        if (laneBooking == 1 && o1 != null)
                         {
                             for (int k = 0; k < 120; k++)
                             {
-                                if (o1.GetComponent<ObsType>().underOrUp != 3 && !o.GetComponent<ObsType>().bigOrSmall)
+                                if (o1.GetComponent<ObsType>().underOrUp != 3 && !o1.GetComponent<ObsType>().bigOrSmall)
                                 {
                                     break;
                                 }
@@ -536,7 +536,7 @@ public class GameController : CollectablesNames
                             }
                         }
                     }
-                    if(o1.GetComponent<ObsType>().underOrUp == 3 && !o1.GetComponent<ObsType>().laneOrNot && o.GetComponent<ObsType>().underOrUp == 3 && !o.GetComponent<ObsType>().laneOrNot){
+                    if(o1 != null && o1.GetComponent<ObsType>().underOrUp == 3 && !o1.GetComponent<ObsType>().laneOrNot && o.GetComponent<ObsType>().underOrUp == 3 && !o.GetComponent<ObsType>().laneOrNot){
                         if(lane == 0)
                             o1.GetComponent<Traffic>().speed *= 0.7f;
                         else if(rnd == 0)
@@ -586,25 +586,28 @@ public class GameController : CollectablesNames
                                 //add coin
                                 int rnd1 = -1;
                                 for(int k = 0;k<3;k++){
-                                    if(laneBooked[k] == 0 && k != rnd && k != rnd){
+                                    if(laneBooked[k] == 0 && k != rnd && k != lane){
                                         rnd1 = k;break;
                                     }
                                 }
                                 if (Random.Range(0, probabilityOfCoins) != 0)
                                 {
                                     co1 = GiveACoin(false);
-                                    Vector3 tPos = o1.transform.position;
-                                    tPos.z = 0;
-                                    co1.transform.position = tPos;
-                                    if (rnd1 == 1)
+                                    if (co1 != null)
                                     {
-                                        co1.transform.position += Vector3.forward * distBtwLanes;
+                                        Vector3 tPos = o1.transform.position;
+                                        tPos.z = 0;
+                                        co1.transform.position = tPos;
+                                        if (rnd1 == 1)
+                                        {
+                                            co1.transform.position += Vector3.forward * distBtwLanes;
+                                        }
+                                        else if (rnd1 == 2)
+                                        {
+                                            co1.transform.position -= Vector3.forward * distBtwLanes;
+                                        }
+                                        co1.SetActive(true);
                                     }
-                                    else if (rnd1 == 2)
-                                    {
-                                        co1.transform.position -= Vector3.forward * distBtwLanes;
-                                    }
-                                    co1.SetActive(true);
                                     lp = 3;
                                 }
                             }

@@ -158,7 +158,7 @@ public class GamePlaySceneTexts : MonoBehaviour
         else if (PlayerPrefs.GetString("Language") == "JP")
         {
             //**************Japanese*********
-            SaveMeText.text = "   ステージモード  ";
+            SaveMeText.text = "   助けて   ";
             SkipButtonText.text = "スキップ";
             GameOverText.text = "ゲームオーバー";
             //*******************************

@@ -53,6 +53,8 @@ public class Chaser : MonoBehaviour
         transform.localPosition = pos;
         transform.localEulerAngles = rot;
         gameObject.SetActive(false);
+        chasing = false;
+        allowed = false;
     }
     public void GameOver()  //prevents the chaser from moving during game over animation
     {
