@@ -95,7 +95,7 @@ public class Scores : CollectablesNames {
 
 		star3 = 20 * totalItems / 100 + 1;
 		star2 = star3*2;
-		refVal = 1f / (float)star2;
+		refVal = 1f / star2;
 		starFiller.fillAmount = 1f;
 		
 		CheckForStars ();
@@ -157,7 +157,7 @@ public class Scores : CollectablesNames {
 				}
 
 				noOfCollec[i]--;
-				Collected.text=((string)((c1-noOfCollec[i])+ " " + levUp.ChangeToExact(nameOfCollec[i].ToString(),(c1-noOfCollec[i])) + " collected."));
+				Collected.text=(c1-noOfCollec[i])+ " " + levUp.ChangeToExact(nameOfCollec[i].ToString(),(c1-noOfCollec[i])) + " collected.";
 				StopCoroutine("FlashBG");
 				StartCoroutine("FlashBG");
 				CheckForCom();
