@@ -400,9 +400,6 @@ public class LevelsParams : CollectablesNames {
 			};
 		}
 
-		ld.num = new int[ns.Length];
-		ld.name = new string[names.Length];
-
 		ld.num = ns;
 		ld.name = names;
 

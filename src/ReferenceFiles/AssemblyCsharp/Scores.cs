@@ -58,8 +58,6 @@ public class Scores : CollectablesNames {
 	{
 		Time.timeScale=1;
 		levNo = GameController.levelNo;
-		noOfCollec = new int[num.Length];
-		nameOfCollec = new string[name.Length];
 		noOfCollec = num;
 		nameOfCollec = name;
 		missed = 0;

@@ -19,10 +19,7 @@ public class ShadowMover : MonoBehaviour {
 	void Update(){
 			if (player1 != null) {
 					if (gameover == 0) {
-							float a = player1.position.x + ((player1.position.y) - (0.05f)) / 3f;
-							float b = 0.05f;
-							float c = player1.position.z;
-							transform.position = new Vector3 (a, b, c);
+							transform.position = new Vector3 (player1.position.x + ((player1.position.y) - (0.05f)) / 3f, 0.05f, player1.position.z);
 		
 							if (player1.position.y < 0.05f && nS != sc) {
 									nS = sc;
@@ -34,7 +31,6 @@ public class ShadowMover : MonoBehaviour {
 									}
 							}
 							transform.localScale = nS;
-							a = 0;
 							nx = 0;
 					} else if (gameover == 1) {
 							if (x < 20) {

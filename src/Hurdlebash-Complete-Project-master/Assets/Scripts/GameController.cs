@@ -808,7 +808,6 @@ public class GameController : CollectablesNames
 
     int AddCoins(GameObject g)
     {
-        int a = 0;
         if (g.GetComponent<ObsType>().underOrUp == 0)
         {
             co1 = GiveACoin(false);
@@ -849,7 +848,6 @@ public class GameController : CollectablesNames
                 }
             }
         }
-        a = 3;
-        return a;
+        return 3;
     }
 }
