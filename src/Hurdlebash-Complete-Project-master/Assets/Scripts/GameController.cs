@@ -419,7 +419,7 @@ public class GameController : CollectablesNames
                 int rnd = Random.Range(0, 3);
                 if (laneBooking == 2)
                 {
-                    for(int j = 0;j<3;j++){
+                    for(int j = 0;j<laneBooked.Length;j++){
                         if(laneBooked[j] == 0){
                             rnd = j;
                             break;
@@ -585,7 +585,7 @@ public class GameController : CollectablesNames
                             if(lp == 0){
                                 //add coin
                                 int rnd1 = -1;
-                                for(int k = 0;k<3;k++){
+                                for(int k = 0;k<laneBooked.Length;k++){
                                     if(laneBooked[k] == 0 && k != rnd && k != lane){
                                         rnd1 = k;break;
                                     }
