@@ -45,38 +45,38 @@ public class CoinsPrefabScript : MonoBehaviour {
 
 	void SetItNow()
 	{
-		int tt = PlayerPrefs.GetInt ("CoinValue");
-		if (tt == 1) {
+		int level = PlayerPrefs.GetInt ("CoinValue");
+		if (level == 1) {
 			bronzeVal = 1;
 			silverVal = 0;
 			goldVal = 0;
 			coinLev = 1;
-		} else if(tt == 2) {
+		} else if(level == 2) {
 			bronzeVal = 2;
 			silverVal = 0;
 			goldVal = 0;
 			coinLev = 1;
-		} else if(tt == 3) {
+		} else if(level == 3) {
 			bronzeVal = 3;
 			silverVal = 0;
 			goldVal = 0;
 			coinLev = 1;
-		} else if(tt == 4) {
+		} else if(level == 4) {
 			bronzeVal = 3;
 			silverVal = 4;
 			goldVal = 0;
 			coinLev = 2;
-		} else if(tt == 5) {
+		} else if(level == 5) {
 			bronzeVal = 3;
 			silverVal = 6;
 			goldVal = 0;
 			coinLev = 2;
-		} else if(tt == 6) {
+		} else if(level == 6) {
 			bronzeVal = 3;
 			silverVal = 6;
 			goldVal = 8;
 			coinLev = 3;
-		} else if(tt == 7) {
+		} else if(level == 7) {
 			bronzeVal = 3;
 			silverVal = 6;
 			goldVal = 10;

@@ -37,45 +37,45 @@ public class PowerUps : MonoBehaviour {		// Attached to: Magnet, Multiplier, Sne
 			anim.Play ("CoinCollectAnim");
 			if (powerType == 1) {
 				player.magnetPowerUp = true;
-				int we = 0;
+				int extraTime = 0;
 
-				int temp= PlayerPrefs.GetInt ("Magnet");
-				if (temp == 1) {
-					we = 5;
-				} else if (temp == 2) {
-					we = 7;
-				} else if (temp == 3) {
-					we = 9;
-				} else if (temp == 4) {
-					we = 11;
-				} else if (temp == 5) {
-					we = 14;
-				} else if (temp == 6) {
-					we = 17;
-				} else if (temp == 7) {
-					we = 20;
+				int level= PlayerPrefs.GetInt ("Magnet");
+				if (level == 1) {
+					extraTime = 5;
+				} else if (level == 2) {
+					extraTime = 7;
+				} else if (level == 3) {
+					extraTime = 9;
+				} else if (level == 4) {
+					extraTime = 11;
+				} else if (level == 5) {
+					extraTime = 14;
+				} else if (level == 6) {
+					extraTime = 17;
+				} else if (level == 7) {
+					extraTime = 20;
 				}
 
-				player.timemg = player.magnetPowerUpTime + we;	// Reseted
+				player.timemg = player.magnetPowerUpTime + extraTime;	// Reseted
 				player.StopCoroutine ("Magnet");		// Reseted
 				player.StartCoroutine ("Magnet");
 			} else if (powerType == 2) {
 				player.timeml = player.multiplierPowerUpTime;	// Reseted
 				player.StopCoroutine ("Multiplier");
-				int temp= PlayerPrefs.GetInt ("Multiplier");
-				if (temp == 1) {
+				int level= PlayerPrefs.GetInt ("Multiplier");
+				if (level == 1) {
 					player.StartCoroutine ("Multiplier", 2);
-				} else if (temp == 2) {
+				} else if (level == 2) {
 					player.StartCoroutine ("Multiplier", 3);
-				} else if (temp == 3) {
+				} else if (level == 3) {
 					player.StartCoroutine ("Multiplier", 4);
-				} else if (temp == 4) {
+				} else if (level == 4) {
 					player.StartCoroutine ("Multiplier", 6);
-				} else if (temp == 5) {
+				} else if (level == 5) {
 					player.StartCoroutine ("Multiplier", 8);
-				} else if (temp == 6) {
+				} else if (level == 6) {
 					player.StartCoroutine ("Multiplier", 10);
-				} else if (temp == 7) {
+				} else if (level == 7) {
 					player.StartCoroutine ("Multiplier", 12);
 				}
 			} else if (powerType == 3) {
