@@ -1363,7 +1363,7 @@ public class RunningC : MonoBehaviour {
 		gemsTxt.enabled=true;
 		coin.scTxt.enabled=true;
 		chaser.gameObject.SetActive(true);
-		chaser.Restartg();
+		chaser.Restart();
 		
 		if (PlayerPrefs.GetInt("Sound") == 0)
 		{

@@ -82,7 +82,7 @@ public class Chaser : MonoBehaviour
         StartCoroutine("StayDown");
         if (gameObject.activeSelf) { StartCoroutine("Rest"); }
     }
-    public void Restartg()  //used when player restarts.
+    public void Restart()  //used when player restarts.
     {
         chasing = true;
         allowed = true;
