@@ -168,7 +168,7 @@ public class LevelUpAndPauseCanvas : MonoBehaviour {
 		if(name.Equals("ring")) {if(amo==1)return Ring; else return Rings;} 
 		if(name.Equals("necklace")) {if(amo==1)return Necklace; else return Necklaces;} 
 		if(name.Equals("crownB")) {if(amo==1)return BronzeCrown; else return BronzeCrowns;} 
-		if(name.Equals("crownS")) {if(amo==1)return (SilverCrown); else return SilverCrowns;} 
+		if(name.Equals("crownS")) {if(amo==1)return SilverCrown; else return SilverCrowns;} 
 		if(name.Equals("crownG")) {if(amo==1)return GoldCrown; else return GoldCrowns;} 
 		if(name.Equals("goldBrick")) {if(amo==1)return "Gold Brick";else return "Gold Bricks"; }
 		if(name.Equals("watch")) {if(amo==1)return Watch;else return Watches;}
