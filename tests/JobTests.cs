@@ -308,6 +308,12 @@ public class JobTests : Play
         Assert.DoesNotContain("ShieldTimer", game.Show());
         Assert.Equal(800, Runner.jumpSpeed);
         Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { Pref("DoubleCoins"), Pref("Shield"), Pref("Sneakers"), Pref("HeadStart") });
+
+        // The head start was taken during the run's opening chase: a bin after it still only slows the runner.
+        Ahead(Pool("Bin1"), 6);
+        WaitUntil(() => Runner.speed < 30, 1);
+        Assert.True(Runner.chaser.gameObject.activeSelf);
+        Assert.False(Runner.gameOver);
     }
 
     [Fact]

@@ -1158,7 +1158,7 @@ public class RunningC : MonoBehaviour {
 		Color c = shieldMode.color;
 		c.a=1;
 		shieldMode.color=c;
-		chaser.gameObject.SetActive(false);
+		chaser.Stop();
 		runningMode=true;
 		Time.timeScale = 4;
 
